@@ -541,6 +541,8 @@ class Employee
 	}
 }
 
+delegate bool CompareOp(object lhs, object rhs);
+
 class BubbleSorter
 {
 	/// <summary>
