@@ -5,12 +5,6 @@ using Xunit;
 
 public class MenuTests
 {
-	static bool Picker()
-	{
-		return TestScene.Object("imgcontroll").activeSelf && TestScene.Object("btnTilt").activeSelf
-			&& TestScene.Object("btnTouch").activeSelf && TestScene.Object("btnClose").activeSelf;
-	}
-
 	[Fact]
 	public void SteeringPickerSetsTiltOrTouch()
 	{
@@ -21,7 +15,8 @@ public class MenuTests
 
 		MainSceneController menu = Scenes.Find<MainSceneController>();
 		menu.OnControll();
-		Assert.True(Picker());
+		Assert.True(TestScene.Object("imgcontroll").activeSelf && TestScene.Object("btnTilt").activeSelf
+			&& TestScene.Object("btnTouch").activeSelf && TestScene.Object("btnClose").activeSelf);
 		menu.OnTilt();
 		Assert.True(GlobalData.isAcc);
 		Assert.False(TestScene.Object("btnTilt").activeSelf);
