@@ -55,8 +55,6 @@ class MainEntryPoint : MonoBehaviour
 	{
 		if (GlobalData.iCarNo == 1)
 		{
-			// Every branch checks rows against the literal "Player", so stringToEdit must stay
-			// "Player" for the player's row, sprite and position texts to update.
 			Employee[] employees = {
 				new Employee(stringToEdit, GlobalData.iDragonNo),
 				new Employee("Eagle", GlobalData.iEagleNo),
@@ -79,7 +77,7 @@ class MainEntryPoint : MonoBehaviour
 					txtNo5.text = "5 " + employees[i].ToString();
 					// txtPos and txtPos2 change only when the player's row is found; otherwise
 					// they keep their last text.
-					if (employees[i].ToString() == "Player")
+					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "5/5";
 						txtPos2.text = "5" + "th".ToString();						
@@ -93,7 +91,7 @@ class MainEntryPoint : MonoBehaviour
 				if (i == 1)
 				{
 					txtNo4.text = "4 " + employees[i].ToString();
-					if (employees[i].ToString() == "Player")
+					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "4/5";
 						txtPos2.text = "4" + "th".ToString();						
@@ -107,7 +105,7 @@ class MainEntryPoint : MonoBehaviour
 				if (i == 2)
 				{
 					txtNo3.text = "3 " + employees[i].ToString();
-					if (employees[i].ToString() == "Player")
+					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "3/5";
 						txtPos2.text = "3" + "rd".ToString();						
@@ -121,7 +119,7 @@ class MainEntryPoint : MonoBehaviour
 				if (i == 3)
 				{
 					txtNo2.text = "2 " + employees[i].ToString();
-					if (employees[i].ToString() == "Player")
+					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "2/5";
 						txtPos2.text = "2" + "nd".ToString();						
@@ -135,7 +133,7 @@ class MainEntryPoint : MonoBehaviour
 				if (i == 4)
 				{
 					txtNo1.text = "1 " + employees[i].ToString();
-					if (employees[i].ToString() == "Player")
+					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "1/5";
 						txtPos2.text = "1" + "st".ToString();						
@@ -165,7 +163,7 @@ class MainEntryPoint : MonoBehaviour
 				if (i == 0)
 				{                
 					txtNo5.text = "5 " + employees[i].ToString();
-					if (employees[i].ToString() == "Player")
+					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "5/5";
 						txtPos2.text = "5" + "th".ToString();						
@@ -179,7 +177,7 @@ class MainEntryPoint : MonoBehaviour
 				if (i == 1)
 				{
 					txtNo4.text = "4 " + employees[i].ToString();
-					if (employees[i].ToString() == "Player")
+					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "4/5";
 						txtPos2.text = "4" + "th".ToString();						
@@ -193,7 +191,7 @@ class MainEntryPoint : MonoBehaviour
 				if (i == 2)
 				{
 					txtNo3.text = "3 " + employees[i].ToString();
-					if (employees[i].ToString() == "Player")
+					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "3/5";
 						txtPos2.text = "3" + "rd".ToString();						
@@ -207,7 +205,7 @@ class MainEntryPoint : MonoBehaviour
 				if (i == 3)
 				{
 					txtNo2.text = "2 " + employees[i].ToString();
-					if (employees[i].ToString() == "Player")
+					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "2/5";
 						txtPos2.text = "2" + "nd".ToString();						
@@ -221,7 +219,7 @@ class MainEntryPoint : MonoBehaviour
 				if (i == 4)
 				{
 					txtNo1.text = "1 " + employees[i].ToString();
-					if (employees[i].ToString() == "Player")
+					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "1/5";
 						txtPos2.text = "1" + "st".ToString();						
@@ -251,7 +249,7 @@ class MainEntryPoint : MonoBehaviour
 				if (i == 0)
 				{                
 					txtNo5.text = "5 " + employees[i].ToString();
-					if (employees[i].ToString() == "Player")
+					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "5/5";
 						txtPos2.text = "5" + "th".ToString();						
@@ -265,7 +263,7 @@ class MainEntryPoint : MonoBehaviour
 				if (i == 1)
 				{
 					txtNo4.text = "4 " + employees[i].ToString();
-					if (employees[i].ToString() == "Player")
+					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "4/5";
 						txtPos2.text = "4" + "th".ToString();						
@@ -279,7 +277,7 @@ class MainEntryPoint : MonoBehaviour
 				if (i == 2)
 				{
 					txtNo3.text = "3 " + employees[i].ToString();
-					if (employees[i].ToString() == "Player")
+					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "3/5";
 						txtPos2.text = "3" + "rd".ToString();						
@@ -293,7 +291,7 @@ class MainEntryPoint : MonoBehaviour
 				if (i == 3)
 				{
 					txtNo2.text = "2 " + employees[i].ToString();
-					if (employees[i].ToString() == "Player")
+					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "2/5";
 						txtPos2.text = "2" + "nd".ToString();						
@@ -307,7 +305,7 @@ class MainEntryPoint : MonoBehaviour
 				if (i == 4)
 				{
 					txtNo1.text = "1 " + employees[i].ToString();
-					if (employees[i].ToString() == "Player")
+					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "1/5";
 						txtPos2.text = "1" + "st".ToString();						
@@ -337,7 +335,7 @@ class MainEntryPoint : MonoBehaviour
 				if (i == 0)
 				{                
 					txtNo5.text = "5 " + employees[i].ToString();
-					if (employees[i].ToString() == "Player")
+					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "5/5";
 						txtPos2.text = "5" + "th".ToString();						
@@ -351,7 +349,7 @@ class MainEntryPoint : MonoBehaviour
 				if (i == 1)
 				{
 					txtNo4.text = "4 " + employees[i].ToString();
-					if (employees[i].ToString() == "Player")
+					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "4/5";
 						txtPos2.text = "4" + "th".ToString();						
@@ -365,7 +363,7 @@ class MainEntryPoint : MonoBehaviour
 				if (i == 2)
 				{
 					txtNo3.text = "3 " + employees[i].ToString();
-					if (employees[i].ToString() == "Player")
+					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "3/5";
 						txtPos2.text = "3" + "rd".ToString();						
@@ -379,7 +377,7 @@ class MainEntryPoint : MonoBehaviour
 				if (i == 3)
 				{
 					txtNo2.text = "2 " + employees[i].ToString();
-					if (employees[i].ToString() == "Player")
+					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "2/5";
 						txtPos2.text = "2" + "nd".ToString();						
@@ -393,7 +391,7 @@ class MainEntryPoint : MonoBehaviour
 				if (i == 4)
 				{
 					txtNo1.text = "1 " + employees[i].ToString();
-					if (employees[i].ToString() == "Player")
+					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "1/5";
 						txtPos2.text = "1" + "st".ToString();						
@@ -423,7 +421,7 @@ class MainEntryPoint : MonoBehaviour
 				if (i == 0)
 				{                
 					txtNo5.text = "5 " + employees[i].ToString();
-					if (employees[i].ToString() == "Player")
+					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "5/5";
 						txtPos2.text = "5" + "th".ToString();
@@ -437,7 +435,7 @@ class MainEntryPoint : MonoBehaviour
 				if (i == 1)
 				{
 					txtNo4.text = "4 " + employees[i].ToString();
-					if (employees[i].ToString() == "Player")
+					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "4/5";
 						txtPos2.text = "4" + "th".ToString();						
@@ -451,7 +449,7 @@ class MainEntryPoint : MonoBehaviour
 				if (i == 2)
 				{
 					txtNo3.text = "3 " + employees[i].ToString();
-					if (employees[i].ToString() == "Player")
+					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "3/5";
 						txtPos2.text = "3" + "rd".ToString();						
@@ -465,7 +463,7 @@ class MainEntryPoint : MonoBehaviour
 				if (i == 3)
 				{
 					txtNo2.text = "2 " + employees[i].ToString();
-					if (employees[i].ToString() == "Player")
+					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "2/5";
 						txtPos2.text = "2" + "nd".ToString();						
@@ -479,7 +477,7 @@ class MainEntryPoint : MonoBehaviour
 				if (i == 4)
 				{
 					txtNo1.text = "1 " + employees[i].ToString();
-					if (employees[i].ToString() == "Player")
+					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "1/5";
 						txtPos2.text = "1" + "st".ToString();						

@@ -36,6 +36,14 @@ public class RankingTests
 		Assert.Equal("1st", TestScene.Text("txtPos2"));
 		Assert.Equal("imgPlayer", TestScene.Sprite("imgBg1"));
 		Assert.Equal("imgOther", TestScene.Sprite("imgBg4"));
+
+		// A name typed in place of the default still marks the player's row.
+		Scenes.Find<MainEntryPoint>().stringToEdit = "Sam";
+		GlobalData.iEagleNo = 0;
+		Scenes.Wait(1);
+		Assert.Equal("5 Sam", TestScene.Text("txtNo5"));
+		Assert.Equal("5/5", TestScene.Text("txtPos"));
+		Assert.Equal("imgPlayer", TestScene.Sprite("imgBg5"));
 	}
 
 	[Fact]
