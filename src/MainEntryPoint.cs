@@ -80,7 +80,7 @@ class MainEntryPoint : MonoBehaviour
 					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "5/5";
-						txtPos2.text = "5" + "th".ToString();						
+						txtPos2.text = "5th";						
 						imgBg5.GetComponent<Image>().sprite = imgPlayer;
 					}
 					else
@@ -94,7 +94,7 @@ class MainEntryPoint : MonoBehaviour
 					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "4/5";
-						txtPos2.text = "4" + "th".ToString();						
+						txtPos2.text = "4th";						
 						imgBg4.GetComponent<Image>().sprite = imgPlayer;
 					}
 					else
@@ -108,7 +108,7 @@ class MainEntryPoint : MonoBehaviour
 					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "3/5";
-						txtPos2.text = "3" + "rd".ToString();						
+						txtPos2.text = "3rd";						
 						imgBg3.GetComponent<Image>().sprite = imgPlayer;
 					}
 					else
@@ -122,7 +122,7 @@ class MainEntryPoint : MonoBehaviour
 					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "2/5";
-						txtPos2.text = "2" + "nd".ToString();						
+						txtPos2.text = "2nd";						
 						imgBg2.GetComponent<Image>().sprite = imgPlayer;
 					}
 					else
@@ -136,7 +136,7 @@ class MainEntryPoint : MonoBehaviour
 					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "1/5";
-						txtPos2.text = "1" + "st".ToString();						
+						txtPos2.text = "1st";						
 						imgBg1.GetComponent<Image>().sprite = imgPlayer;
 					}
 					else
@@ -166,7 +166,7 @@ class MainEntryPoint : MonoBehaviour
 					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "5/5";
-						txtPos2.text = "5" + "th".ToString();						
+						txtPos2.text = "5th";						
 						imgBg5.GetComponent<Image>().sprite = imgPlayer;
 					}
 					else
@@ -180,7 +180,7 @@ class MainEntryPoint : MonoBehaviour
 					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "4/5";
-						txtPos2.text = "4" + "th".ToString();						
+						txtPos2.text = "4th";						
 						imgBg4.GetComponent<Image>().sprite = imgPlayer;
 					}
 					else
@@ -194,7 +194,7 @@ class MainEntryPoint : MonoBehaviour
 					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "3/5";
-						txtPos2.text = "3" + "rd".ToString();						
+						txtPos2.text = "3rd";						
 						imgBg3.GetComponent<Image>().sprite = imgPlayer;
 					}
 					else
@@ -208,7 +208,7 @@ class MainEntryPoint : MonoBehaviour
 					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "2/5";
-						txtPos2.text = "2" + "nd".ToString();						
+						txtPos2.text = "2nd";						
 						imgBg2.GetComponent<Image>().sprite = imgPlayer;
 					}
 					else
@@ -222,7 +222,7 @@ class MainEntryPoint : MonoBehaviour
 					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "1/5";
-						txtPos2.text = "1" + "st".ToString();						
+						txtPos2.text = "1st";						
 						imgBg1.GetComponent<Image>().sprite = imgPlayer;
 					}
 					else
@@ -252,7 +252,7 @@ class MainEntryPoint : MonoBehaviour
 					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "5/5";
-						txtPos2.text = "5" + "th".ToString();						
+						txtPos2.text = "5th";						
 						imgBg5.GetComponent<Image>().sprite = imgPlayer;
 					}
 					else
@@ -266,7 +266,7 @@ class MainEntryPoint : MonoBehaviour
 					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "4/5";
-						txtPos2.text = "4" + "th".ToString();						
+						txtPos2.text = "4th";						
 						imgBg4.GetComponent<Image>().sprite = imgPlayer;
 					}
 					else
@@ -280,7 +280,7 @@ class MainEntryPoint : MonoBehaviour
 					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "3/5";
-						txtPos2.text = "3" + "rd".ToString();						
+						txtPos2.text = "3rd";						
 						imgBg3.GetComponent<Image>().sprite = imgPlayer;
 					}
 					else
@@ -294,7 +294,7 @@ class MainEntryPoint : MonoBehaviour
 					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "2/5";
-						txtPos2.text = "2" + "nd".ToString();						
+						txtPos2.text = "2nd";						
 						imgBg2.GetComponent<Image>().sprite = imgPlayer;
 					}
 					else
@@ -308,7 +308,7 @@ class MainEntryPoint : MonoBehaviour
 					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "1/5";
-						txtPos2.text = "1" + "st".ToString();						
+						txtPos2.text = "1st";						
 						imgBg1.GetComponent<Image>().sprite = imgPlayer;
 					}
 					else
@@ -338,7 +338,7 @@ class MainEntryPoint : MonoBehaviour
 					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "5/5";
-						txtPos2.text = "5" + "th".ToString();						
+						txtPos2.text = "5th";						
 						imgBg5.GetComponent<Image>().sprite = imgPlayer;
 					}
 					else
@@ -352,7 +352,7 @@ class MainEntryPoint : MonoBehaviour
 					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "4/5";
-						txtPos2.text = "4" + "th".ToString();						
+						txtPos2.text = "4th";						
 						imgBg4.GetComponent<Image>().sprite = imgPlayer;
 					}
 					else
@@ -366,7 +366,7 @@ class MainEntryPoint : MonoBehaviour
 					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "3/5";
-						txtPos2.text = "3" + "rd".ToString();						
+						txtPos2.text = "3rd";						
 						imgBg3.GetComponent<Image>().sprite = imgPlayer;
 					}
 					else
@@ -380,7 +380,7 @@ class MainEntryPoint : MonoBehaviour
 					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "2/5";
-						txtPos2.text = "2" + "nd".ToString();						
+						txtPos2.text = "2nd";						
 						imgBg2.GetComponent<Image>().sprite = imgPlayer;
 					}
 					else
@@ -394,7 +394,7 @@ class MainEntryPoint : MonoBehaviour
 					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "1/5";
-						txtPos2.text = "1" + "st".ToString();						
+						txtPos2.text = "1st";						
 						imgBg1.GetComponent<Image>().sprite = imgPlayer;
 					}
 					else
@@ -424,7 +424,7 @@ class MainEntryPoint : MonoBehaviour
 					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "5/5";
-						txtPos2.text = "5" + "th".ToString();
+						txtPos2.text = "5th";
 						imgBg5.GetComponent<Image>().sprite = imgPlayer;
 					}
 					else
@@ -438,7 +438,7 @@ class MainEntryPoint : MonoBehaviour
 					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "4/5";
-						txtPos2.text = "4" + "th".ToString();						
+						txtPos2.text = "4th";						
 						imgBg4.GetComponent<Image>().sprite = imgPlayer;
 					}
 					else
@@ -452,7 +452,7 @@ class MainEntryPoint : MonoBehaviour
 					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "3/5";
-						txtPos2.text = "3" + "rd".ToString();						
+						txtPos2.text = "3rd";						
 						imgBg3.GetComponent<Image>().sprite = imgPlayer;
 					}
 					else
@@ -466,7 +466,7 @@ class MainEntryPoint : MonoBehaviour
 					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "2/5";
-						txtPos2.text = "2" + "nd".ToString();						
+						txtPos2.text = "2nd";						
 						imgBg2.GetComponent<Image>().sprite = imgPlayer;
 					}
 					else
@@ -480,7 +480,7 @@ class MainEntryPoint : MonoBehaviour
 					if (employees[i].ToString() == stringToEdit)
 					{
 						txtPos.text = "1/5";
-						txtPos2.text = "1" + "st".ToString();						
+						txtPos2.text = "1st";						
 						imgBg1.GetComponent<Image>().sprite = imgPlayer;
 					}
 					else
