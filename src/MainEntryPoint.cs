@@ -507,18 +507,17 @@ class MainEntryPoint : MonoBehaviour
 }
 
 /// <summary>
-/// Pairs a display name with one car's count. salary holds that count, and only salary affects
-/// ranking.
+/// Pairs a display name with one car's count. Only the count affects ranking.
 /// </summary>
 class Employee
 {
 	string name;
-	decimal salary;
+	decimal count;
 
-	public Employee(string name, decimal salary)
+	public Employee(string name, decimal count)
 	{
 		this.name = name;
-		this.salary = salary;
+		this.count = count;
 	}
 
 	public override string ToString()
@@ -535,7 +534,7 @@ class Employee
 		Employee L_H_S = (Employee) lhs;
 		Employee R_H_S = (Employee) rhs;
 
-		return R_H_S.salary > L_H_S.salary;
+		return R_H_S.count > L_H_S.count;
 	}
 }
 
