@@ -531,10 +531,10 @@ class Employee
 	/// </summary>
 	public static bool RhsIsGreater(object lhs, object rhs)
 	{
-		Employee L_H_S = (Employee) lhs;
-		Employee R_H_S = (Employee) rhs;
+		Employee left = (Employee) lhs;
+		Employee right = (Employee) rhs;
 
-		return R_H_S.count > L_H_S.count;
+		return right.count > left.count;
 	}
 }
 
