@@ -522,7 +522,7 @@ class Employee
 
 	public override string ToString()
 	{
-		return string.Format(name);
+		return name;
 	}
 	/// <summary>
 	/// Used as the CompareOp for BubbleSorter. Both arguments must be Employee, or the cast throws.
